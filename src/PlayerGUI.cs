@@ -60,6 +60,7 @@ public class PlayerGUI : MonoBehaviour {
         Player = GameObject.FindWithTag("Player");
         GameOver = GameObject.Find("GameOver");
         NextWave = GameObject.Find("Next");
+        Controls = GameObject.Find("PlayerControls");
         // The total is counted once at start. The live count comes from "EnemyDetect" tags in
         // Update.
         TotalEnemy = GameObject.FindGameObjectsWithTag("Enemy").Length;
