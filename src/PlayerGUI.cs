@@ -51,7 +51,7 @@ public class PlayerGUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	    Cam = GameObject.Find("FPSCamera");
-        Cam.transform.position.Set(0f,1.699f,0f);
+        Cam.transform.position = new Vector3(0f,1.699f,0f);
         
         // Levelcheck lets the wave-cleared branch in Update run only once per scene load.
         Levelcheck = true;

@@ -101,7 +101,7 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position;
+        public Vector3 position { get; set; }
         public Quaternion rotation;
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
