@@ -45,8 +45,8 @@ public class NextWave : MonoBehaviour {
 	void Update () {
        BulletsFired = Player.GetComponent<DemoFppCharaCS>().BulletsFired;
        // Accuracy counts down from 188 shots with integer division. For example, 47 shots fired
-       // gives (141 * 100) / 188 = 75. More than 188 shots gives a negative value.
-       AccuracyNo = ((188 - BulletsFired) * 100) / 188;
+       // gives (141 * 100) / 188 = 75. More than 188 shots gives 0.
+       AccuracyNo = Mathf.Max(0, ((188 - BulletsFired) * 100) / 188);
        
 	}
     void OnGUI()

@@ -44,6 +44,7 @@ public class GameTests
         var spawnPoints = Enumerable.Range(0, 3).Select(i => GameObject.Find("PlayerSpawnPoint" + i).transform.position);
         Assert.Contains(Player.transform.position, spawnPoints);
         Assert.Null(GameObject.Find("PlayerSpawn"));
+        Assert.Equal(new Vector3(0f, 1.699f, 0f), GameObject.Find("FPSCamera").transform.position);
     }
 
     [Theory]
@@ -150,13 +151,15 @@ public class GameTests
         Assert.NotNull(Shown("Area Cleared!!"));
     }
 
-    [Fact]
-    public void The_wave_cleared_screen_shows_the_accuracy_from_the_bullets_fired()
+    [Theory]
+    [InlineData(47, 75)]
+    [InlineData(200, 0)]
+    public void The_wave_cleared_screen_shows_the_accuracy_from_the_bullets_fired(int fired, int accuracy)
     {
         Host.Start("Level1");
-        Do("fire 47");
+        Do("fire " + fired);
         Repeat("kill", 3);
-        Assert.NotNull(Shown("ACCURACY :         75%"));
+        Assert.NotNull(Shown($"ACCURACY :         {accuracy}%"));
     }
 
     [Fact]

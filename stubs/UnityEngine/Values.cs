@@ -125,5 +125,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 }
