@@ -10,8 +10,6 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
-
-        public void Set(float newX, float newY, float newZ) => (x, y, z) = (newX, newY, newZ);
     }
 
     public struct Quaternion
