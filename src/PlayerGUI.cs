@@ -96,7 +96,7 @@ public class PlayerGUI : MonoBehaviour {
 
         // m_Player is assigned here and used by the weapon switch button in OnGUI.
         m_Player = transform.GetComponent<vp_FPPlayerEventHandler>();
-        string WeaponName = m_Player.CurrentWeaponName.Get();
+        m_Player.CurrentWeaponName.Get();
     }
     void OnGUI()
     {
@@ -105,8 +105,8 @@ public class PlayerGUI : MonoBehaviour {
         float ry = Screen.height / native_height;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
         
-        GUI.Box(te_pos,""+TotalEnemy.ToString() , TotalEnemies);
-        GUI.Box(ce_pos,""+CountEnemies.ToString(),CurrentEnemies);
+        GUI.Box(te_pos,TotalEnemy.ToString() , TotalEnemies);
+        GUI.Box(ce_pos,CountEnemies.ToString(),CurrentEnemies);
         GUI.Box(bp_pos,string.Empty, BulletProof);
         GUI.Box(bph_pos , string.Empty, BulletProofHealth);
         GUI.Box(h_pos,string.Empty,Health);
